@@ -36,6 +36,7 @@ namespace Common.Tools.ViewModels
             // so construct on the UI thread.
             dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
             AppWrapper = _AppWraper;
+            validator = new PropertyValidator(this);
         }
 
         #region INotifyPropertyChanged Members

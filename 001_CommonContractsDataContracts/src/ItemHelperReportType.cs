@@ -1,0 +1,6 @@
+namespace Common.Contracts.Enums
+{
+    public enum ItemHelperReportType
+    {
+    }
+}

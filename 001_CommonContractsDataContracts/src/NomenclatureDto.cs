@@ -1,0 +1,7 @@
+namespace Common.Contracts.DataContracts
+{
+    public class NomenclatureDto
+    {
+        public int ParentId { get; set; }
+    }
+}

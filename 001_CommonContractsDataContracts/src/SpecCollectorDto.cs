@@ -1,0 +1,6 @@
+namespace Common.Contracts.DataContracts
+{
+    public class SpecCollectorDto
+    {
+    }
+}

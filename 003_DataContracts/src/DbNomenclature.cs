@@ -1,0 +1,7 @@
+namespace DataContracts
+{
+    public class DbNomenclature
+    {
+        public int Id { get; set; }
+    }
+}
