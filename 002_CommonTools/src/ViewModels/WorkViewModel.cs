@@ -32,7 +32,9 @@ namespace Common.Tools.ViewModels
             get { return _childs; }
             set
             {
+                _childs.CollectionChanged -= ChildsCollectionChanged;
                 _childs = value;
+                _childs.CollectionChanged += ChildsCollectionChanged;
             }
         }
 
@@ -133,8 +135,8 @@ namespace Common.Tools.ViewModels
         {
             if (IsChanged)
             {
-                // Yes saves but does not close the window; No closes without saving; Cancel keeps
-                // the window open.
+                // Yes saves and closes once the save succeeds; No closes without saving; Cancel
+                // keeps the window open.
                 MessageBoxResult dialogResult = MessageBox.Show("ConfirmationClose", "Common_MS_Question", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
                 switch (dialogResult)
                 {
@@ -142,6 +144,8 @@ namespace Common.Tools.ViewModels
                         return;
                     case MessageBoxResult.Yes : 
                         PreSave();
+                        if (!IsChanged)
+                            AppWrapper.CloseWindow(this);
                         break;
                     case (MessageBoxResult.No) : 
                         AppWrapper.CloseWindow(this);
