@@ -77,10 +77,10 @@ namespace Common.Contracts.DataContracts
                     // so repeated reads do not duplicate rows.
                     if (!_items.Any(x=>x.GrandName == "Торцевой комплект"))
                     {
-                      _items.Add(isInsideCabinet ? TorcBuilt() : Torc());
+                      _items.Add(isInsideCabinet ? EndKitBuilt() : EndKit());
                       if (IsBypas)
                       {
-                          _items.Add(isInsideCabinet ? BypasBuilt() : Bypas());
+                          _items.Add(isInsideCabinet ? BypassBuilt() : Bypass());
                       }
                        
                     }
@@ -134,7 +134,7 @@ namespace Common.Contracts.DataContracts
         /// Standalone end kit row. Count is 1, so PriceTotal equals Price, e.g. a price of 1500
         /// gives a total of 1500.
         /// </summary>
-        private SpecificItemDTO Torc()
+        private SpecificItemDTO EndKit()
         {
             var item = new SpecificItemDTO();
             item.IsCommon = false;
@@ -166,7 +166,7 @@ namespace Common.Contracts.DataContracts
             item.CurrList.Add(item.CurrItem);
             return item;
         }
-        private SpecificItemDTO Bypas()
+        private SpecificItemDTO Bypass()
         {
             var item = new SpecificItemDTO()
             {
@@ -201,9 +201,9 @@ namespace Common.Contracts.DataContracts
         }
 
         /// <summary>
-        /// Same row as Bypas but with IsBuiltIn set, for mounting inside a cabinet.
+        /// Same row as Bypass but with IsBuiltIn set, for mounting inside a cabinet.
         /// </summary>
-        private SpecificItemDTO BypasBuilt()
+        private SpecificItemDTO BypassBuilt()
         {
             var item = new SpecificItemDTO()
             {
@@ -238,9 +238,9 @@ namespace Common.Contracts.DataContracts
         }
 
         /// <summary>
-        /// Same row as Torc but with IsBuiltIn set, for mounting inside a cabinet.
+        /// Same row as EndKit but with IsBuiltIn set, for mounting inside a cabinet.
         /// </summary>
-        private SpecificItemDTO TorcBuilt()
+        private SpecificItemDTO EndKitBuilt()
         {
             var item = new SpecificItemDTO();
             item.IsCommon = false;
