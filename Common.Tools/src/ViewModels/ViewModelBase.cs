@@ -30,12 +30,12 @@ namespace Common.Tools.ViewModels
             _recheckList.AddRange(commands);
         }
 
-        protected ViewModelBase(IApplicationWrapper _AppWraper)
+        protected ViewModelBase(IApplicationWrapper appWrapper)
         {
             // Without a WPF Application, as in tests, this takes the creating thread's dispatcher,
             // so construct on the UI thread.
             dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
-            AppWrapper = _AppWraper;
+            AppWrapper = appWrapper;
             validator = new PropertyValidator(this);
         }
 
