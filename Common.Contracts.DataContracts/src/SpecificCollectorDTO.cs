@@ -99,16 +99,12 @@ namespace Common.Contracts.DataContracts
         /// </summary>
         private double GetPrice(string name)
         {
-            double price = 0;
-
             XmlDocument xmlDoc = new XmlDocument();
             // No external entities or DTDs are fetched while loading.
             xmlDoc.XmlResolver = null;
-            string prefix = "./Download";
-
             // The path is relative to the process working directory. A missing or malformed file
             // throws here.
-            xmlDoc.Load(prefix + "/Vtp_price.xml");
+            xmlDoc.Load("./Download/Vtp_price.xml");
             
             XmlNodeList xnList = xmlDoc.GetElementsByTagName(@"Item");
 
@@ -123,11 +119,10 @@ namespace Common.Contracts.DataContracts
                 // or this throws.
                 if (xn.Attributes["Name"].Value == name)
                 {
-                    price = Convert.ToDouble(xn.Attributes["Price"].Value, provider);
-                    return price;
+                    return Convert.ToDouble(xn.Attributes["Price"].Value, provider);
                 }
             }
-            return price;
+            return 0;
         }
 
         /// <summary>

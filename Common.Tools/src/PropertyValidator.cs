@@ -96,8 +96,7 @@ namespace Common.Tools
                     return string.Empty;
                 // Each failed rule adds one message line, joined by Environment.NewLine; no
                 // failures gives an empty string.
-                IEnumerable<string> query = Validate().Select(e => e.Message);
-                return string.Join(Environment.NewLine, query.ToArray());
+                return string.Join(Environment.NewLine, Validate().Select(e => e.Message));
             }
         }
 

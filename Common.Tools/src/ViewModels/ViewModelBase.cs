@@ -47,8 +47,7 @@ namespace Common.Tools.ViewModels
         {
             if (PropertyChanged != null)
             {
-                var e = new PropertyChangedEventArgs(propertyName);
-                PropertyChanged(this, e);
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
             // Every property change re-raises CanExecuteChanged on all registered commands, even
             // when nothing listens to PropertyChanged.
