@@ -16,7 +16,7 @@ namespace Common.Tools.ViewModels
     {
         private ObservableCollection<WorkViewModel> _childs = new ObservableCollection<WorkViewModel>();
         public ControllerBase _baseController;
-        public new IApplicationWrapper Wrapper; 
+        public IApplicationWrapper Wrapper; 
 
 
 
